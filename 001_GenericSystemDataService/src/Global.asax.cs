@@ -36,7 +36,7 @@ namespace Generic.SystemDataService
 			WebEnvironment.SystemDataService_AuthenticateRequest(sender, e);
 		}
 
-		protected void Application_StartRequest(object sender, EventArgs e)
+		protected void Application_BeginRequest(object sender, EventArgs e)
 		{
 			WebEnvironment.SystemDataService_StartRequest(sender, e);
 		}

@@ -1,0 +1,1 @@
+<%@ Application Inherits="Generic.SystemDataService.MvcApplication" Language="C#" %>
