@@ -3,7 +3,7 @@
 # FastCGI server, until nginx ends or this script is stopped.
 set -e
 root=$(cd "$(dirname "$0")" && pwd)
-web="$root/001_GenericSystemDataService/src"
+web="$root/Generic.SystemDataService"
 dotnet build "$web"
 mkdir -p "$root/.run/tmp"
 cd "$web"
